@@ -56,7 +56,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void CameraAndTriggerFollowTheBallWhichDestroysSegments()
+	public void CameraAndTriggerFollowTheBallAndTriggerDestroysSegments()
 	{
 		Run(5, 20);
 		Assert.Equal(Ball.position + new Vector3(0, 5, -10), Find<follow>().transform.position);
