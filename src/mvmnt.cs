@@ -6,17 +6,17 @@ public class mvmnt : MonoBehaviour
     public Rigidbody rb;
     public float pushforce;
     public Transform player;
-    float score_threshold = 950f;
-    int playerScoreMultiplier = 1;
+    float push_threshold = 950f;
+    int pushMultiplier = 1;
 
     void FixedUpdate()
 	{
         // Each 950 units of z raises the multiplier by 1, so the push grows by one base step.
-        rb.AddForce(0, 0, pushforce * playerScoreMultiplier * Time.deltaTime, ForceMode.VelocityChange);
-        if (player.position.z >= score_threshold)
+        rb.AddForce(0, 0, pushforce * pushMultiplier * Time.deltaTime, ForceMode.VelocityChange);
+        if (player.position.z >= push_threshold)
         {
-            playerScoreMultiplier += 1;
-            score_threshold = score_threshold + 950f;
+            pushMultiplier += 1;
+            push_threshold = push_threshold + 950f;
         }
     }
 }
