@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using UnityEngine.SceneManagement;
 
 public class game_master : MonoBehaviour
@@ -38,8 +37,7 @@ public class game_master : MonoBehaviour
 
     GameObject getPrefab()
     {
-        int ranNum = UnityEngine.Random.Range(0, base_prefabs.Length);
-        return base_prefabs[ranNum];
+        return base_prefabs[Random.Range(0, base_prefabs.Length)];
     }
 
     public void gameEnd()
@@ -57,7 +55,6 @@ public class game_master : MonoBehaviour
 
     void Restart()
     {
-        Scene currentScene = SceneManager.GetActiveScene();
-        SceneManager.LoadScene(currentScene.name);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
 }
